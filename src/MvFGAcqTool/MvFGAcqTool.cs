@@ -72,9 +72,9 @@ namespace MvFGAcqTool
         private bool _IsDevOpened = false;
         private bool _IsGrabbing = false;
 
-        public int InterfaceIndex { get; set; }
+        public int InterfaceIndex { get { return _InterfaceIndex; } set { _InterfaceIndex = value; } }
 
-        public int DeviceIndex { get; set; }
+        public int DeviceIndex { get { return _DeviceIndex; } set { _DeviceIndex = value; } }
 
         public bool IsInterfaceOpened
         {
@@ -408,6 +408,13 @@ namespace MvFGAcqTool
                 if (nRet != CErrorDefine.MV_FG_OK)
                 {
                     message = "OpenDevice failed. ErrorCode:" + nRet.ToString("X");
+                    return CogToolResultConstants.Error;
+                }
+
+                nRet = StartGrabbing();
+                if (nRet != CErrorDefine.MV_FG_OK)
+                {
+                    message = "StartGrabbing failed. ErrorCode:" + nRet.ToString("X");
                     return CogToolResultConstants.Error;
                 }
             }
@@ -906,11 +913,13 @@ namespace MvFGAcqTool
                     if (MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8 == stBufferInfo.enPixelType)
                     {
                         bConvert = false;
+                        _IsColor = true;
                         enImgPixelType = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
                     }
                     else if (MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8 == stBufferInfo.enPixelType)
                     {
                         bConvert = false;
+                        _IsColor = false;
                         enImgPixelType = System.Drawing.Imaging.PixelFormat.Format8bppIndexed;
                     }
                     else if (IsColorPixelFormat(stBufferInfo.enPixelType))
