@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+
+namespace MvFGAcqToolHost
+{
+    // Shows the edit control of a new tool, or of the tool saved in the file named on the
+    // command line, and saves the tool to that file when the window closes.
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            string strFile = args.Length > 0 ? args[0] : null;
+            MvFGAcqTool.MvFGAcqTool tool;
+            if (strFile != null && File.Exists(strFile))
+            {
+                using (FileStream stream = File.OpenRead(strFile))
+                {
+                    tool = (MvFGAcqTool.MvFGAcqTool)new BinaryFormatter().Deserialize(stream);
+                }
+            }
+            else
+            {
+                tool = new MvFGAcqTool.MvFGAcqTool();
+            }
+
+            Form form = new Form();
+            form.Text = "MvFGAcqTool";
+            form.ClientSize = new System.Drawing.Size(900, 640);
+            MvFGAcqTool.MvFGAcqToolEditV2 editControl = new MvFGAcqTool.MvFGAcqToolEditV2();
+            editControl.Dock = DockStyle.Fill;
+            form.Controls.Add(editControl);
+            editControl.Subject = tool;
+            form.FormClosed += delegate
+            {
+                if (strFile != null)
+                {
+                    using (FileStream stream = File.Create(strFile))
+                    {
+                        new BinaryFormatter().Serialize(stream, tool);
+                    }
+                }
+            };
+            Application.Run(form);
+        }
+    }
+}
