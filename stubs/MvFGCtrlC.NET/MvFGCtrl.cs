@@ -411,7 +411,7 @@ namespace MvFGCtrlC.NET
         private bool _armed = false;
         private bool _running = false;
         private ulong _nFrameID = 0;
-        private DateTime _nextFrame;
+        private Timer _frameTimer;
 
         internal CStream(CDevice cDevice)
         {
@@ -469,12 +469,10 @@ namespace MvFGCtrlC.NET
 
         public int StopAcquisition()
         {
+            ModeChanged();
             lock (_sync)
             {
                 _acquiring = false;
-                _armed = false;
-                _running = false;
-                Monitor.PulseAll(_sync);
             }
             return CErrorDefine.MV_FG_OK;
         }
@@ -498,33 +496,30 @@ namespace MvFGCtrlC.NET
             lock (_sync)
             {
                 DateTime deadline = DateTime.UtcNow.AddMilliseconds(nTimeout);
-                while (true)
+                while (_outputQueue.Count == 0)
                 {
-                    DateTime now = DateTime.UtcNow;
-                    if (FreeRunning && now >= _nextFrame)
-                    {
-                        SendFrame();
-                    }
-                    if (_outputQueue.Count > 0)
-                    {
-                        cBuffer = _outputQueue.Dequeue();
-                        return CErrorDefine.MV_FG_OK;
-                    }
-                    if (now >= deadline)
+                    TimeSpan wait = deadline - DateTime.UtcNow;
+                    if (wait <= TimeSpan.Zero)
                     {
                         return CErrorDefine.MV_FG_ERR_NO_DATA;
                     }
-
-                    DateTime wake = (FreeRunning && _nextFrame < deadline) ? _nextFrame : deadline;
-                    Monitor.Wait(_sync, wake > now ? wake - now : TimeSpan.Zero);
+                    Monitor.Wait(_sync, wait);
                 }
+                cBuffer = _outputQueue.Dequeue();
+                return CErrorDefine.MV_FG_OK;
             }
         }
 
-        // Camera side: continuous without trigger sends a frame every FramePeriodMs
-        private bool FreeRunning
+        // Camera side: continuous without trigger sends a frame every FramePeriodMs, from its own thread
+        private void OnFrameTimer(object state)
         {
-            get { return _acquiring && _running && _cDevice.GetEnum("TriggerMode") == 0; }
+            lock (_sync)
+            {
+                if (_acquiring && _running && _cDevice.GetEnum("TriggerMode") == 0)
+                {
+                    SendFrame();
+                }
+            }
         }
 
         private bool Continuous
@@ -538,6 +533,11 @@ namespace MvFGCtrlC.NET
             {
                 _running = false;
                 _armed = false;
+                if (_frameTimer != null)
+                {
+                    _frameTimer.Dispose();
+                    _frameTimer = null;
+                }
             }
         }
 
@@ -548,8 +548,10 @@ namespace MvFGCtrlC.NET
                 if (Continuous)
                 {
                     _running = true;
-                    _nextFrame = DateTime.UtcNow;
-                    Monitor.PulseAll(_sync);
+                    if (_frameTimer == null)
+                    {
+                        _frameTimer = new Timer(OnFrameTimer, null, 0, FramePeriodMs);
+                    }
                 }
                 else if (_cDevice.GetEnum("TriggerMode") == 0)
                 {
@@ -578,7 +580,6 @@ namespace MvFGCtrlC.NET
         private void SendFrame()
         {
             _nFrameID++;
-            _nextFrame = DateTime.UtcNow.AddMilliseconds(FramePeriodMs);
             if (!_acquiring || _inputQueue.Count == 0)
             {
                 return;
