@@ -321,11 +321,12 @@ namespace MvFGCtrlC.NET
         internal int SetEnum(string strKey, string strValue)
         {
             EnumFeature feature;
-            if (!_enums.TryGetValue(strKey, out feature) || Array.IndexOf(feature.Names, strValue) < 0)
+            int nIndex = _enums.TryGetValue(strKey, out feature) ? Array.IndexOf(feature.Names, strValue) : -1;
+            if (nIndex < 0)
             {
                 return CErrorDefine.MV_FG_ERR_INVALID_PARAMETER;
             }
-            return SetEnum(strKey, feature.Values[Array.IndexOf(feature.Names, strValue)]);
+            return SetEnum(strKey, feature.Values[nIndex]);
         }
 
         internal int Execute(string strKey)
