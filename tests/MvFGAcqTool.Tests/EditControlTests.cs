@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Cognex.VisionPro;
 using Xunit;
 
 namespace MvFGAcqTool.Tests
@@ -63,6 +65,28 @@ namespace MvFGAcqTool.Tests
             {
                 Assert.Equal(1, Field<ComboBox>(control, "comboBoxInterfaceList").SelectedIndex);
                 Assert.Equal(1, Field<ComboBox>(control, "cbDeviceList").SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void ContinuousGrabOffLeavesTheToolRunning()
+        {
+            MvFGAcqTool tool = ToolTests.OpenCamera(0, 1);
+            MvFGAcqToolEditV2 control = new MvFGAcqToolEditV2();
+            using (Form form = Show(control, tool))
+            {
+                for (int i = 0; i < 12; i++)
+                {
+                    Field<Button>(control, "btnContinueGrabOn").PerformClick();
+                    for (int t = 0; t < 5 + 3 * i; t++)
+                    {
+                        Thread.Sleep(10);
+                        Application.DoEvents();
+                    }
+                    Field<Button>(control, "btnContinueGrabOff").PerformClick();
+                    tool.Run();
+                    Assert.Equal(CogToolResultConstants.Accept, tool.RunResult);
+                }
             }
         }
     }

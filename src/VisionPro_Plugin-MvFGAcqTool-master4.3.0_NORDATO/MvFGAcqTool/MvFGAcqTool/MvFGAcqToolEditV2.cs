@@ -565,7 +565,7 @@ namespace MvFGAcqTool
             bIsContinue = false;
             if (continueGrabThread != null)
             {
-                continueGrabThread.Abort();
+                continueGrabThread.Join();
                 continueGrabThread = null;
             }
 
