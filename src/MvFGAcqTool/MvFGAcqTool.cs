@@ -969,7 +969,7 @@ namespace MvFGAcqTool
                             stInputImageInfo.nImageBufLen = stBufferInfo.nFilledSize;
                             _stOutputImg.nWidth = stBufferInfo.nWidth;
                             _stOutputImg.nHeight = stBufferInfo.nHeight;
-                            _stOutputImg.enPixelType = _IsColor ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8 : MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8;
+                            _stOutputImg.enPixelType = _IsColor ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BGR8 : MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8;
                             stConvertPixelInfo.stInputImageInfo = stInputImageInfo;
                             stConvertPixelInfo.stOutputImageInfo = _stOutputImg;
                             stConvertPixelInfo.enCfaMethod = default(MV_FG_CFA_METHOD);

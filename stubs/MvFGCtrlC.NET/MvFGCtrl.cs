@@ -661,7 +661,7 @@ namespace MvFGCtrlC.NET
         {
         }
 
-        // Only BayerRG8 to RGB8: each 2 x 2 cell gives its R, mean G and B to its four pixels
+        // Only BayerRG8 to BGR8: each 2 x 2 cell gives its B, mean G and R to its four pixels
         public int ConvertPixelType(ref MV_FG_CONVERT_PIXEL_INFO stConvertInfo)
         {
             MV_FG_INPUT_IMAGE_INFO stIn = stConvertInfo.stInputImageInfo;
@@ -669,14 +669,14 @@ namespace MvFGCtrlC.NET
             int h = (int)stIn.nHeight;
             uint nNeed = (uint)(w * h * 3);
             if (stIn.enPixelType != MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8
-                || stConvertInfo.stOutputImageInfo.enPixelType != MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8
+                || stConvertInfo.stOutputImageInfo.enPixelType != MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BGR8
                 || stIn.nImageBufLen < w * h || stConvertInfo.stOutputImageInfo.nImageBufSize < nNeed)
             {
                 return CErrorDefine.MV_FG_ERR_INVALID_PARAMETER;
             }
 
             byte[] bayer = new byte[w * h];
-            byte[] rgb = new byte[nNeed];
+            byte[] bgr = new byte[nNeed];
             Marshal.Copy(stIn.pImageBuf, bayer, 0, bayer.Length);
             for (int y = 0; y < h; y++)
             {
@@ -684,12 +684,12 @@ namespace MvFGCtrlC.NET
                 {
                     int nCell = (y & ~1) * w + (x & ~1);
                     int nOut = (y * w + x) * 3;
-                    rgb[nOut] = bayer[nCell];
-                    rgb[nOut + 1] = (byte)((bayer[nCell + 1] + bayer[nCell + w]) / 2);
-                    rgb[nOut + 2] = bayer[nCell + w + 1];
+                    bgr[nOut] = bayer[nCell + w + 1];
+                    bgr[nOut + 1] = (byte)((bayer[nCell + 1] + bayer[nCell + w]) / 2);
+                    bgr[nOut + 2] = bayer[nCell];
                 }
             }
-            Marshal.Copy(rgb, 0, stConvertInfo.stOutputImageInfo.pImageBuf, rgb.Length);
+            Marshal.Copy(bgr, 0, stConvertInfo.stOutputImageInfo.pImageBuf, bgr.Length);
             stConvertInfo.stOutputImageInfo.nImageBufLen = nNeed;
             return CErrorDefine.MV_FG_OK;
         }

@@ -150,10 +150,13 @@ namespace MvFGAcqTool.Tests
             tool = OpenCamera(1, 1);
             tool.Run();
             CogImage24PlanarColor colour = Assert.IsType<CogImage24PlanarColor>(tool.OutputImage);
-            // the colour camera's green is the row number, per 2 x 2 cell
+            // the colour camera sends R = x + frame, G = y, B = 255 - x, per 2 x 2 cell
             using (Bitmap bitmap = colour.ToBitmap())
             {
-                Assert.Equal(100, bitmap.GetPixel(7, 101).G);
+                Color stPixel = bitmap.GetPixel(7, 101);
+                Assert.Equal(100, stPixel.G);
+                Assert.Equal(255 - 7, stPixel.B);
+                Assert.Equal((bitmap.GetPixel(1, 101).R + 6) % 256, stPixel.R);
             }
         }
 
