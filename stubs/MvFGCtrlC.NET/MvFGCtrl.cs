@@ -1,6 +1,7 @@
 // Stand-in for the Hikrobot frame grabber SDK MvFGCtrlC.NET and the hardware behind it.
 // It simulates one fixed set of hardware in code: a CoaXPress card and a GigE Vision card,
-// each with a 640 x 480 mono camera (Mono8) and a colour camera (BayerRG8).
+// each with a 640 x 480 mono camera (Mono8) and a colour camera (BayerRG8), and a
+// CoaXPress-over-Fibre card with a 642 x 480 mono camera (Mono8) and colour camera (RGB8).
 // Frames are computed from pixel position and frame number; no real device is touched.
 using System;
 using System.Collections.Generic;
@@ -44,8 +45,9 @@ namespace MvFGCtrlC.NET
     {
         // transport layer types of the simulated cards, in the order they are found
         private const uint IfTypeGev = 1;
-        private const uint IfTypeCxp = 8;
-        private static readonly uint[] s_nCardTypes = { IfTypeCxp, IfTypeGev };
+        internal const uint IfTypeCxp = 8;
+        internal const uint IfTypeXof = 16;
+        private static readonly uint[] s_nCardTypes = { IfTypeCxp, IfTypeGev, IfTypeXof };
 
         private List<MV_FG_INTERFACE_INFO> _interfaceList = new List<MV_FG_INTERFACE_INFO>();
 
@@ -67,11 +69,17 @@ namespace MvFGCtrlC.NET
                     stCxp.chInterfaceID = "CXP-SIM-0";
                     stInfo.SpecialInfo.stCXPIfInfo = CAdditional.StructToByte(stCxp);
                 }
-                else
+                else if (nType == IfTypeGev)
                 {
                     MV_GEV_INTERFACE_INFO stGev = new MV_GEV_INTERFACE_INFO();
                     stGev.chInterfaceID = "GEV-SIM-1";
                     stInfo.SpecialInfo.stGevIfInfo = CAdditional.StructToByte(stGev);
+                }
+                else
+                {
+                    MV_XoF_INTERFACE_INFO stXof = new MV_XoF_INTERFACE_INFO();
+                    stXof.chInterfaceID = "XOF-SIM-2";
+                    stInfo.SpecialInfo.stXoFIfInfo = CAdditional.StructToByte(stXof);
                 }
                 list.Add(stInfo);
             }
@@ -104,7 +112,7 @@ namespace MvFGCtrlC.NET
             {
                 return CErrorDefine.MV_FG_ERR_INVALID_PARAMETER;
             }
-            cInterface = new CInterface(_interfaceList[(int)nIndex].nTLayerType == IfTypeCxp);
+            cInterface = new CInterface(_interfaceList[(int)nIndex].nTLayerType);
             return CErrorDefine.MV_FG_OK;
         }
 
@@ -126,12 +134,12 @@ namespace MvFGCtrlC.NET
 
     public class CInterface
     {
-        private readonly bool _isCxp;
+        private readonly uint _nTLayerType;
         private uint _nDevNum = 0;
 
-        internal CInterface(bool isCxp)
+        internal CInterface(uint nTLayerType)
         {
-            _isCxp = isCxp;
+            _nTLayerType = nTLayerType;
         }
 
         public int UpdateDeviceList(ref bool bChanged)
@@ -156,9 +164,14 @@ namespace MvFGCtrlC.NET
             }
 
             string strModel = nIndex == 0 ? "MV-SIM-M" : "MV-SIM-C";
-            string strSerial = (_isCxp ? "CXP" : "GEV") + "0000" + nIndex;
+            string strSerial = (_nTLayerType == CSystem.IfTypeCxp ? "CXP" : "GEV") + "0000" + nIndex;
             stInfo = new MV_FG_DEVICE_INFO();
-            if (_isCxp)
+            if (_nTLayerType == CSystem.IfTypeXof)
+            {
+                // a fibre camera (device type 5): its own device information is not simulated
+                stInfo.nDevType = 5;
+            }
+            else if (_nTLayerType == CSystem.IfTypeCxp)
             {
                 MV_CXP_DEVICE_INFO stCxp = new MV_CXP_DEVICE_INFO();
                 stCxp.chModelName = strModel;
@@ -184,7 +197,12 @@ namespace MvFGCtrlC.NET
             {
                 return CErrorDefine.MV_FG_ERR_INVALID_PARAMETER;
             }
-            cDevice = new CDevice(nIndex == 0 ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8 : MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8);
+            if (_nTLayerType == CSystem.IfTypeXof)
+            {
+                cDevice = new CDevice(nIndex == 0 ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8 : MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8, 642);
+                return CErrorDefine.MV_FG_OK;
+            }
+            cDevice = new CDevice(nIndex == 0 ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8 : MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8, 640);
             return CErrorDefine.MV_FG_OK;
         }
 
@@ -213,13 +231,15 @@ namespace MvFGCtrlC.NET
         }
 
         internal readonly MV_FG_PIXEL_TYPE PixelType;
+        internal readonly uint Width;
         private readonly Dictionary<string, float> _floats = new Dictionary<string, float>();
         private readonly Dictionary<string, EnumFeature> _enums = new Dictionary<string, EnumFeature>();
         private CStream _cStream;
 
-        internal CDevice(MV_FG_PIXEL_TYPE enPixelType)
+        internal CDevice(MV_FG_PIXEL_TYPE enPixelType, uint nWidth)
         {
             PixelType = enPixelType;
+            Width = nWidth;
             _floats["ExposureTime"] = 10000f;
             _floats["Gain"] = 0f;
             _enums["ExposureAuto"] = new EnumFeature(new string[] { "Off", "Continuous" }, new uint[] { 0, 2 });
@@ -399,7 +419,6 @@ namespace MvFGCtrlC.NET
     // The grabber's stream of one camera: announced buffers, input and output queues
     public class CStream
     {
-        internal const uint Width = 640;
         internal const uint Height = 480;
         private const int FramePeriodMs = 40;
 
@@ -424,16 +443,26 @@ namespace MvFGCtrlC.NET
             get { return _cDevice.PixelType; }
         }
 
+        internal uint Width
+        {
+            get { return _cDevice.Width; }
+        }
+
+        internal uint PayloadSize
+        {
+            get { return Width * Height * (PixelType == MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8 ? 3u : 1u); }
+        }
+
         public int GetPayloadSize(ref uint nPayloadSize)
         {
-            nPayloadSize = Width * Height;
+            nPayloadSize = PayloadSize;
             return CErrorDefine.MV_FG_OK;
         }
 
         public int AnnounceBuffer(IntPtr pBuffer, uint nSize, IntPtr pUser, out CBuffer cBuffer)
         {
             cBuffer = null;
-            if (pBuffer == IntPtr.Zero || nSize < Width * Height)
+            if (pBuffer == IntPtr.Zero || nSize < PayloadSize)
             {
                 return CErrorDefine.MV_FG_ERR_INVALID_PARAMETER;
             }
@@ -591,12 +620,21 @@ namespace MvFGCtrlC.NET
             int h = (int)Height;
             int f = (int)(_nFrameID & 0xFF);
             bool bBayer = PixelType == MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8;
-            byte[] pixels = new byte[w * h];
+            bool bRgb = PixelType == MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8;
+            byte[] pixels = new byte[PayloadSize];
             for (int y = 0; y < h; y++)
             {
                 for (int x = 0; x < w; x++)
                 {
                     int v = x + y + f;
+                    if (bRgb)
+                    {
+                        // R = x + frame, G = y, B = 255 - x
+                        pixels[(y * w + x) * 3] = (byte)(x + f);
+                        pixels[(y * w + x) * 3 + 1] = (byte)y;
+                        pixels[(y * w + x) * 3 + 2] = (byte)(255 - x);
+                        continue;
+                    }
                     if (bBayer)
                     {
                         // RG/GB mosaic of the pattern R = x + frame, G = y, B = 255 - x
@@ -640,10 +678,10 @@ namespace MvFGCtrlC.NET
         public int GetBufferInfo(ref MV_FG_BUFFER_INFO stInfo)
         {
             stInfo.pBuffer = Buffer;
-            stInfo.nWidth = CStream.Width;
+            stInfo.nWidth = _cStream.Width;
             stInfo.nHeight = CStream.Height;
             stInfo.enPixelType = _cStream.PixelType;
-            stInfo.nFilledSize = CStream.Width * CStream.Height;
+            stInfo.nFilledSize = _cStream.PayloadSize;
             stInfo.nFrameID = FrameID;
             return CErrorDefine.MV_FG_OK;
         }
@@ -661,32 +699,40 @@ namespace MvFGCtrlC.NET
         {
         }
 
-        // Only BayerRG8 to BGR8: each 2 x 2 cell gives its B, mean G and R to its four pixels
+        // Only BayerRG8 or RGB8 to BGR8: each 2 x 2 Bayer cell gives its B, mean G and R to its four pixels
         public int ConvertPixelType(ref MV_FG_CONVERT_PIXEL_INFO stConvertInfo)
         {
             MV_FG_INPUT_IMAGE_INFO stIn = stConvertInfo.stInputImageInfo;
             int w = (int)stIn.nWidth;
             int h = (int)stIn.nHeight;
             uint nNeed = (uint)(w * h * 3);
-            if (stIn.enPixelType != MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8
+            bool bRgb = stIn.enPixelType == MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8;
+            if ((!bRgb && stIn.enPixelType != MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8)
                 || stConvertInfo.stOutputImageInfo.enPixelType != MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BGR8
-                || stIn.nImageBufLen < w * h || stConvertInfo.stOutputImageInfo.nImageBufSize < nNeed)
+                || stIn.nImageBufLen < (bRgb ? nNeed : (uint)(w * h)) || stConvertInfo.stOutputImageInfo.nImageBufSize < nNeed)
             {
                 return CErrorDefine.MV_FG_ERR_INVALID_PARAMETER;
             }
 
-            byte[] bayer = new byte[w * h];
+            byte[] input = new byte[bRgb ? nNeed : (uint)(w * h)];
             byte[] bgr = new byte[nNeed];
-            Marshal.Copy(stIn.pImageBuf, bayer, 0, bayer.Length);
+            Marshal.Copy(stIn.pImageBuf, input, 0, input.Length);
             for (int y = 0; y < h; y++)
             {
                 for (int x = 0; x < w; x++)
                 {
                     int nCell = (y & ~1) * w + (x & ~1);
                     int nOut = (y * w + x) * 3;
-                    bgr[nOut] = bayer[nCell + w + 1];
-                    bgr[nOut + 1] = (byte)((bayer[nCell + 1] + bayer[nCell + w]) / 2);
-                    bgr[nOut + 2] = bayer[nCell];
+                    if (bRgb)
+                    {
+                        bgr[nOut] = input[nOut + 2];
+                        bgr[nOut + 1] = input[nOut + 1];
+                        bgr[nOut + 2] = input[nOut];
+                        continue;
+                    }
+                    bgr[nOut] = input[nCell + w + 1];
+                    bgr[nOut + 1] = (byte)((input[nCell + 1] + input[nCell + w]) / 2);
+                    bgr[nOut + 2] = input[nCell];
                 }
             }
             Marshal.Copy(bgr, 0, stConvertInfo.stOutputImageInfo.pImageBuf, bgr.Length);

@@ -34,7 +34,7 @@ namespace MvFGAcqTool.Tests
             {
                 Field<Button>(control, "bnEnumInterface").PerformClick();
                 ComboBox interfaces = Field<ComboBox>(control, "comboBoxInterfaceList");
-                Assert.Equal(2, interfaces.Items.Count);
+                Assert.Equal(3, interfaces.Items.Count);
                 Assert.StartsWith("CXPIF:", (string)interfaces.Items[0]);
 
                 Field<Button>(control, "bnOpenInterface").PerformClick();

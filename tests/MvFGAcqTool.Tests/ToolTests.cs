@@ -49,7 +49,7 @@ namespace MvFGAcqTool.Tests
             MvFGAcqTool tool = new MvFGAcqTool();
             List<MV_FG_INTERFACE_INFO> interfaces = new List<MV_FG_INTERFACE_INFO>();
             Assert.Equal(0, tool.UpdateInterface(ref interfaces));
-            Assert.Equal(new uint[] { 8, 1 }, interfaces.ConvertAll(i => i.nTLayerType));
+            Assert.Equal(new uint[] { 8, 1, 16 }, interfaces.ConvertAll(i => i.nTLayerType));
 
             tool = OpenCamera(0, 0);
             Assert.True(tool.IsInterfaceOpened && tool.IsDevOpened && tool.IsGrabbing);
