@@ -117,7 +117,15 @@ namespace MvFGAcqTool
                 }
             }
 
+            if (otherTool._InputImageRgb24 != null)
+            {
+                _InputImageRgb24 = otherTool._InputImageRgb24.Copy(CogImageCopyModeConstants.CopyPixels);
+            }
+
             _CopyTwice = otherTool._CopyTwice;
+            _InterfaceIndex = otherTool._InterfaceIndex;
+            _DeviceIndex = otherTool._DeviceIndex;
+            _IsColor = otherTool._IsColor;
         }
 
         private MvFGAcqTool(SerializationInfo info, StreamingContext context) : base(info, context)
@@ -410,7 +418,10 @@ namespace MvFGAcqTool
                     message = "OpenDevice failed. ErrorCode:" + nRet.ToString("X");
                     return CogToolResultConstants.Error;
                 }
+            }
 
+            if (_cDevice != null && !_IsGrabbing)
+            {
                 nRet = StartGrabbing();
                 if (nRet != CErrorDefine.MV_FG_OK)
                 {
@@ -912,7 +923,7 @@ namespace MvFGAcqTool
 
                     if (MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8 == stBufferInfo.enPixelType)
                     {
-                        bConvert = false;
+                        nImageBufLen = stBufferInfo.nWidth * stBufferInfo.nHeight * 3;
                         _IsColor = true;
                         enImgPixelType = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
                     }
@@ -1018,7 +1029,12 @@ namespace MvFGAcqTool
 
                         Rectangle Rect = new Rectangle(0, 0, (int)stBufferInfo.nWidth, (int)stBufferInfo.nHeight);
                         BitmapData bmpData = _bitmap.LockBits(Rect, ImageLockMode.ReadWrite, _bitmap.PixelFormat);  //将byte型[]转换为bitmap图片 
-                        CopyMemory(bmpData.Scan0, ptrCopyBuffer, nCopyBufLen);
+                        uint nRowLen = nCopyBufLen / stBufferInfo.nHeight;
+                        for (int nRow = 0; nRow < bmpData.Height; nRow++)
+                        {
+                            // bitmap rows are padded to a multiple of four bytes
+                            CopyMemory(bmpData.Scan0 + nRow * bmpData.Stride, ptrCopyBuffer + nRow * (int)nRowLen, nRowLen);
+                        }
                         _bitmap.UnlockBits(bmpData);
 
                         _InputImageGrey8 = null;

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using Cognex.VisionPro;
 using MvFGCtrlC.NET;
@@ -75,8 +77,8 @@ namespace MvFGAcqTool.Tests
             MV_GEV_DEVICE_INFO stGev = (MV_GEV_DEVICE_INFO)CAdditional.ByteToStruct(devices[1].DevInfo.stGEVDevInfo, typeof(MV_GEV_DEVICE_INFO));
             Assert.False(string.IsNullOrEmpty(stGev.chModelName));
 
+            // not grabbing, as a failed StartGrabbing leaves the camera: the run starts grabbing
             Assert.Equal(0, tool.OpenDevice(1));
-            Assert.Equal(0, tool.StartGrabbing());
             tool.Run();
             Assert.Equal(CogToolResultConstants.Accept, tool.RunResult);
             Assert.NotNull(tool.OutputImage);
@@ -158,6 +160,23 @@ namespace MvFGAcqTool.Tests
                 Assert.Equal(255 - 7, stPixel.B);
                 Assert.Equal((bitmap.GetPixel(1, 101).R + 6) % 256, stPixel.R);
             }
+
+            // the fibre card's cameras are 642 wide, so bitmap rows are padded; its colour camera sends RGB8
+            tool = OpenCamera(2, 0);
+            tool.Run();
+            grey = Assert.IsType<CogImage8Grey>(tool.OutputImage);
+            Assert.Equal((Grey(grey, 0, 0) + 100) % 256, Grey(grey, 0, 100));
+            Assert.Equal((Grey(grey, 0, 0) + 641 + 479) % 256, Grey(grey, 641, 479));
+            tool = OpenCamera(2, 1);
+            tool.Run();
+            colour = Assert.IsType<CogImage24PlanarColor>(tool.OutputImage);
+            using (Bitmap bitmap = colour.ToBitmap())
+            {
+                Color stPixel = bitmap.GetPixel(7, 101);
+                Assert.Equal(101, stPixel.G);
+                Assert.Equal(255 - 7, stPixel.B);
+                Assert.Equal((bitmap.GetPixel(0, 101).R + 7) % 256, stPixel.R);
+            }
         }
 
         [Fact]
@@ -223,6 +242,36 @@ namespace MvFGAcqTool.Tests
             loaded.Run();
             Assert.Equal(CogToolResultConstants.Error, loaded.RunResult);
             Assert.Equal("Please select a device first", loaded.RunMessage);
+        }
+
+        [Fact]
+        public void ACopyOfAToolGrabsFromItsCameraAndKeepsItsColourImage()
+        {
+            MvFGAcqTool tool = OpenCamera(1, 1);
+            tool.Run();
+            MvFGAcqTool copy = (MvFGAcqTool)((ICloneable)tool).Clone();
+            Assert.IsType<CogImage24PlanarColor>(RecordImage(copy.CreateCurrentRecord(), "InputImage"));
+            copy.Run();
+            Assert.Equal(CogToolResultConstants.Accept, copy.RunResult);
+            Assert.Equal(1, copy.InterfaceIndex);
+            Assert.IsType<CogImage24PlanarColor>(copy.OutputImage);
+        }
+
+        [Fact]
+        public void EachSavedFieldHasItsOwnOptionBitWithinAll()
+        {
+            List<int> bits = new List<int>();
+            foreach (FieldInfo field in typeof(MvFGAcqTool).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                foreach (CogSerializationOptionsAttributeMine option in field.GetCustomAttributes(typeof(CogSerializationOptionsAttributeMine), false))
+                {
+                    int nBit = (int)option.OptionBitMine;
+                    Assert.True(bits.TrueForAll(b => (b & nBit) == 0), field.Name + " shares a bit");
+                    Assert.Equal(nBit, (int)CogSerializationOptionsConstantsMine.All & nBit);
+                    bits.Add(nBit);
+                }
+            }
+            Assert.Equal(5, bits.Count);
         }
 
         [Fact]

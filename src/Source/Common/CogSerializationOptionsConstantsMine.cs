@@ -10,19 +10,19 @@ namespace Cognex.VisionPro
 
             Results = 1,
 
-            InterfaceIndex = 257,
+            InterfaceIndex = 2,
 
-            DeviceIndex = 258,
+            DeviceIndex = 4,
 
-            InputImagesGray8 = 259,
+            InputImagesGray8 = 8,
 
-            InputImageRgb24 = 260,
+            InputImageRgb24 = 16,
 
             OutputImages = 512,
 
             ToolBlockTerminalImages = 1024,
 
-            All = 1793,
+            All = 1823,
 
             ExcludeDataBindings = 2048,
         }
