@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -57,6 +58,20 @@ namespace MvFGAcqTool.Tests
         }
 
         [Fact]
+        public void CamerasOfAnUnlistedTypeAreListedWithoutNames()
+        {
+            MvFGAcqToolEditV2 control = new MvFGAcqToolEditV2();
+            using (Form form = Show(control, new MvFGAcqTool()))
+            {
+                Field<Button>(control, "bnEnumInterface").PerformClick();
+                Field<ComboBox>(control, "comboBoxInterfaceList").SelectedIndex = 2;
+                Field<Button>(control, "bnOpenInterface").PerformClick();
+                Field<Button>(control, "bnEnumDevice").PerformClick();
+                Assert.Equal(new object[] { "", "" }, Field<ComboBox>(control, "cbDeviceList").Items.Cast<object>());
+            }
+        }
+
+        [Fact]
         public void AttachedToAToolItSelectsTheOpenInterface()
         {
             MvFGAcqTool tool = ToolTests.OpenCamera(1, 1);
@@ -68,6 +83,7 @@ namespace MvFGAcqTool.Tests
             }
         }
 
+        // Continuous grab is ended by its off button, or by closing the camera and opening it again
         [Fact]
         public void ContinuousGrabOffLeavesTheToolRunning()
         {
@@ -75,19 +91,46 @@ namespace MvFGAcqTool.Tests
             MvFGAcqToolEditV2 control = new MvFGAcqToolEditV2();
             using (Form form = Show(control, tool))
             {
-                for (int i = 0; i < 12; i++)
+                for (int i = 0; i < 24; i++)
                 {
                     Field<Button>(control, "btnContinueGrabOn").PerformClick();
-                    for (int t = 0; t < 5 + 3 * i; t++)
+                    for (int t = 0; t < 5 + 3 * (i / 2); t++)
                     {
                         Thread.Sleep(10);
                         Application.DoEvents();
                     }
-                    Field<Button>(control, "btnContinueGrabOff").PerformClick();
+                    if (i % 2 == 0)
+                    {
+                        Field<Button>(control, "btnContinueGrabOff").PerformClick();
+                    }
+                    else
+                    {
+                        Thread grab = Field<Thread>(control, "continueGrabThread");
+                        Field<Button>(control, "bnCloseDevice").PerformClick();
+                        Assert.False(grab.IsAlive);
+                        Field<Button>(control, "bnOpenDevice").PerformClick();
+                    }
                     tool.Run();
                     Assert.Equal(CogToolResultConstants.Accept, tool.RunResult);
                 }
             }
+        }
+
+        [Fact]
+        public void ContinuousGrabWithoutAToolGrabsNothing()
+        {
+            object unhandled = null;
+            UnhandledExceptionEventHandler onUnhandled = (sender, e) => unhandled = e.ExceptionObject;
+            AppDomain.CurrentDomain.UnhandledException += onUnhandled;
+            MvFGAcqToolEditV2 control = new MvFGAcqToolEditV2();
+            using (Form form = Show(control, null))
+            {
+                Field<Button>(control, "btnContinueGrabOn").PerformClick();
+                Thread.Sleep(100);
+                Field<Button>(control, "btnContinueGrabOff").PerformClick();
+            }
+            AppDomain.CurrentDomain.UnhandledException -= onUnhandled;
+            Assert.Null(unhandled);
         }
     }
 }

@@ -227,7 +227,7 @@ namespace MvFGAcqTool
             foreach (MV_FG_DEVICE_INFO devInfo in DeviceList)
             {
                 MV_FG_DEVICE_INFO stDevInfo = devInfo;
-                string str = null;
+                string str = "";
                 if (stDevInfo.nDevType == DevTypeGev)
                 {
                     MV_GEV_DEVICE_INFO gevInfo = (MV_GEV_DEVICE_INFO)CAdditional.ByteToStruct(stDevInfo.DevInfo.stGEVDevInfo, typeof(MV_GEV_DEVICE_INFO));
@@ -554,7 +554,7 @@ namespace MvFGAcqTool
         //连续采集线程的方法
         public void ContinueGetFrame()
         {
-            while (bIsContinue && Subject.IsGrabbing) // 如果while中的boolean变量为真，则循环
+            while (bIsContinue && Subject != null && Subject.IsGrabbing) // 如果while中的boolean变量为真，则循环
             {
                 Subject.GetOneFrame();
             }
@@ -581,7 +581,7 @@ namespace MvFGAcqTool
         //关闭
         private void bnClose_Click(object sender, EventArgs e)
         {
-            bIsContinue = false;
+            btnContinueGrabOff_Click(sender, e);
             if (Subject == null)
             {
                 return;
@@ -602,7 +602,7 @@ namespace MvFGAcqTool
             foreach (MV_FG_INTERFACE_INFO stInterfaceInfo in InterfaceList)
             {
                 MV_FG_INTERFACE_INFO interfaceInfo = stInterfaceInfo;
-                string strIF = null;
+                string strIF = "";
                 //Display the interface information by interface type
                 if (interfaceInfo.nTLayerType == IfTypeGev)//Gev interface information
                 {
