@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
@@ -18,7 +19,9 @@ namespace MvFGAcqToolHost
             {
                 using (FileStream stream = File.OpenRead(strFile))
                 {
-                    tool = (MvFGAcqTool.MvFGAcqTool)new BinaryFormatter().Deserialize(stream);
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new ToolBinder();
+                    tool = (MvFGAcqTool.MvFGAcqTool)formatter.Deserialize(stream);
                 }
             }
             else
@@ -44,6 +47,19 @@ namespace MvFGAcqToolHost
                 }
             };
             Application.Run(form);
+        }
+
+        // A tool file holds the tool and its primitive fields only: no other type is made from it
+        private sealed class ToolBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName != typeof(MvFGAcqTool.MvFGAcqTool).FullName)
+                {
+                    throw new SerializationException("Not a tool file: it names " + typeName);
+                }
+                return typeof(MvFGAcqTool.MvFGAcqTool);
+            }
         }
     }
 }
