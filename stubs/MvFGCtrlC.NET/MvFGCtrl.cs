@@ -197,12 +197,10 @@ namespace MvFGCtrlC.NET
             {
                 return CErrorDefine.MV_FG_ERR_INVALID_PARAMETER;
             }
-            if (_nTLayerType == CSystem.IfTypeXof)
-            {
-                cDevice = new CDevice(nIndex == 0 ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8 : MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8, 642);
-                return CErrorDefine.MV_FG_OK;
-            }
-            cDevice = new CDevice(nIndex == 0 ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8 : MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8, 640);
+            // the fibre card's cameras are 642 wide and its colour camera sends RGB8
+            bool bFibre = _nTLayerType == CSystem.IfTypeXof;
+            MV_FG_PIXEL_TYPE enColour = bFibre ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8 : MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8;
+            cDevice = new CDevice(nIndex == 0 ? MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_Mono8 : enColour, bFibre ? 642u : 640u);
             return CErrorDefine.MV_FG_OK;
         }
 
@@ -707,14 +705,15 @@ namespace MvFGCtrlC.NET
             int h = (int)stIn.nHeight;
             uint nNeed = (uint)(w * h * 3);
             bool bRgb = stIn.enPixelType == MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_RGB8;
+            uint nInLen = bRgb ? nNeed : (uint)(w * h);
             if ((!bRgb && stIn.enPixelType != MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BayerRG8)
                 || stConvertInfo.stOutputImageInfo.enPixelType != MV_FG_PIXEL_TYPE.MV_FG_PIXEL_TYPE_BGR8
-                || stIn.nImageBufLen < (bRgb ? nNeed : (uint)(w * h)) || stConvertInfo.stOutputImageInfo.nImageBufSize < nNeed)
+                || stIn.nImageBufLen < nInLen || stConvertInfo.stOutputImageInfo.nImageBufSize < nNeed)
             {
                 return CErrorDefine.MV_FG_ERR_INVALID_PARAMETER;
             }
 
-            byte[] input = new byte[bRgb ? nNeed : (uint)(w * h)];
+            byte[] input = new byte[nInLen];
             byte[] bgr = new byte[nNeed];
             Marshal.Copy(stIn.pImageBuf, input, 0, input.Length);
             for (int y = 0; y < h; y++)
