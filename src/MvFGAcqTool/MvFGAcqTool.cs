@@ -171,8 +171,7 @@ namespace MvFGAcqTool
 
         #region Duplicate image? 
         private bool _CopyTwice = false;
-        private const long Sf0 = 32;
-        public const long SfCopyTwice = Sf0;
+        public const long SfCopyTwice = 32;
         public const long SfInputImage = 64;
         public const long SfInputImageRgb24 = 128;
         public const long SfOutputImage = 256;

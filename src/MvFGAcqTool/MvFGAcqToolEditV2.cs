@@ -147,7 +147,7 @@ namespace MvFGAcqTool
         {
             base.SubjectValuesChanged(sender, e);
 
-            if ((e.StateFlags & 32) != 0)
+            if ((e.StateFlags & MvFGAcqTool.SfCopyTwice) != 0)
             {
                 SetupSettingsTab();
             }
