@@ -15,9 +15,6 @@ namespace MvFGAcqTool
     [ToolboxItem(true)]
     public class MvFGAcqToolEditV2 : CogToolEditControlBaseV2
     {
-        // result code of a successful SDK call
-        private const int FgSuccess = 0;
-
         // device transport layer types
         private const uint DevTypeGev = 1;
         private const uint DevTypeCml = 3;
@@ -275,7 +272,7 @@ namespace MvFGAcqTool
                 return;
             // Update device list
             int nRet = Subject.UpdateDevice(ref DeviceList);
-            if (nRet != FgSuccess)
+            if (nRet != CErrorDefine.MV_FG_OK)
             {
                 MessageBox.Show("UpdateDevice error, ErrorCode:" + nRet.ToString("X"));
                 return;
@@ -306,7 +303,7 @@ namespace MvFGAcqTool
 
             // open device
             nRet = Subject.OpenDevice(cbDeviceList.SelectedIndex);
-            if (nRet != FgSuccess)
+            if (nRet != CErrorDefine.MV_FG_OK)
             {
                 MessageBox.Show("OpenDevice failed, nRet:" + nRet.ToString("X"));
             }
@@ -314,12 +311,12 @@ namespace MvFGAcqTool
             {
                 // Start Grabbing
                 nRet = Subject.StartGrabbing();
-                if (nRet != FgSuccess)
+                if (nRet != CErrorDefine.MV_FG_OK)
                     MessageBox.Show("StartGrabbing failed, nRet:" + nRet.ToString("X"));
             }
 
             // failed, close
-            if (nRet != FgSuccess)
+            if (nRet != CErrorDefine.MV_FG_OK)
             {
                 if (Subject.IsDevOpened)
                 {
@@ -656,7 +653,7 @@ namespace MvFGAcqTool
             }
 
             int nRet = Subject.UpdateInterface(ref InterfaceList);
-            if (nRet != FgSuccess)
+            if (nRet != CErrorDefine.MV_FG_OK)
             {
                 MessageBox.Show("UpdateInterface error, ErrorCode:" + nRet.ToString("X"));
                 return;
@@ -686,7 +683,7 @@ namespace MvFGAcqTool
 
             // 开启图像采集卡
             int nRet = Subject.OpenInterface(comboBoxInterfaceList.SelectedIndex);
-            if (nRet != FgSuccess)
+            if (nRet != CErrorDefine.MV_FG_OK)
             {
                 MessageBox.Show("OpenInterface error, ErrorCode:" + nRet.ToString("X"));
                 return;
@@ -709,7 +706,7 @@ namespace MvFGAcqTool
 
             // Close
             int nRet = Subject.CloseInterface();
-            if (nRet != FgSuccess)
+            if (nRet != CErrorDefine.MV_FG_OK)
             {
                 MessageBox.Show("CloseInterface error, ErrorCode:" + nRet.ToString("X"));
                 return;
