@@ -324,7 +324,7 @@ namespace MvFGAcqTool
                 if (_cDevice != null)
                 {
                     CParam cParam = new CParam(_cDevice);
-                    int nRet = cParam.SetEnumValue("TriggerSource", (uint)value.nCurValue);
+                    int nRet = cParam.SetEnumValue("TriggerSource", value.nCurValue);
                     DebugInfo("TriggerSource nRet: {0}, nValue: {1}", nRet.ToString("X"), value.nCurValue);
                 }
             }
@@ -348,7 +348,7 @@ namespace MvFGAcqTool
                 if (_cDevice != null)
                 {
                     CParam cParam = new CParam(_cDevice);
-                    int nRet = cParam.SetEnumValue("TriggerActivation", (uint)value.nCurValue);
+                    int nRet = cParam.SetEnumValue("TriggerActivation", value.nCurValue);
                     DebugInfo("TriggerActivation nRet: {0}, nValue: {1}", nRet.ToString("X"), value.nCurValue);
                 }
             }

@@ -221,9 +221,8 @@ namespace MvFGAcqTool
             }
 
             // Add devices to list
-            foreach (MV_FG_DEVICE_INFO devInfo in DeviceList)
+            foreach (MV_FG_DEVICE_INFO stDevInfo in DeviceList)
             {
-                MV_FG_DEVICE_INFO stDevInfo = devInfo;
                 string str = "";
                 if (stDevInfo.nDevType == DevTypeGev)
                 {
@@ -598,30 +597,29 @@ namespace MvFGAcqTool
             // Add interface to list
             foreach (MV_FG_INTERFACE_INFO stInterfaceInfo in InterfaceList)
             {
-                MV_FG_INTERFACE_INFO interfaceInfo = stInterfaceInfo;
                 string strIF = "";
                 //Display the interface information by interface type
-                if (interfaceInfo.nTLayerType == IfTypeGev)//Gev interface information
+                if (stInterfaceInfo.nTLayerType == IfTypeGev)//Gev interface information
                 {
-                    MV_GEV_INTERFACE_INFO gevInfo = (MV_GEV_INTERFACE_INFO)CAdditional.ByteToStruct(interfaceInfo.SpecialInfo.stGevIfInfo, typeof(MV_GEV_INTERFACE_INFO));
+                    MV_GEV_INTERFACE_INFO gevInfo = (MV_GEV_INTERFACE_INFO)CAdditional.ByteToStruct(stInterfaceInfo.SpecialInfo.stGevIfInfo, typeof(MV_GEV_INTERFACE_INFO));
 
                     strIF += "GevIF:" + gevInfo.chInterfaceID;
                 }
-                else if (interfaceInfo.nTLayerType == IfTypeCxp)//Cxp interface information
+                else if (stInterfaceInfo.nTLayerType == IfTypeCxp)//Cxp interface information
                 {
-                    MV_CXP_INTERFACE_INFO cxpInfo = (MV_CXP_INTERFACE_INFO)CAdditional.ByteToStruct(interfaceInfo.SpecialInfo.stCXPIfInfo, typeof(MV_CXP_INTERFACE_INFO));
+                    MV_CXP_INTERFACE_INFO cxpInfo = (MV_CXP_INTERFACE_INFO)CAdditional.ByteToStruct(stInterfaceInfo.SpecialInfo.stCXPIfInfo, typeof(MV_CXP_INTERFACE_INFO));
 
                     strIF += "CXPIF:" + cxpInfo.chInterfaceID;
                 }
-                else if (interfaceInfo.nTLayerType == IfTypeCml)//Cml interface information
+                else if (stInterfaceInfo.nTLayerType == IfTypeCml)//Cml interface information
                 {
-                    MV_CML_INTERFACE_INFO cmlInfo = (MV_CML_INTERFACE_INFO)CAdditional.ByteToStruct(interfaceInfo.SpecialInfo.stCMLIfInfo, typeof(MV_CML_INTERFACE_INFO));
+                    MV_CML_INTERFACE_INFO cmlInfo = (MV_CML_INTERFACE_INFO)CAdditional.ByteToStruct(stInterfaceInfo.SpecialInfo.stCMLIfInfo, typeof(MV_CML_INTERFACE_INFO));
 
                     strIF += "CMLIF:" + cmlInfo.chInterfaceID;
                 }
-                else if (interfaceInfo.nTLayerType == IfTypeXof)//Xof interface information
+                else if (stInterfaceInfo.nTLayerType == IfTypeXof)//Xof interface information
                 {
-                    MV_XoF_INTERFACE_INFO xofInfo = (MV_XoF_INTERFACE_INFO)CAdditional.ByteToStruct(interfaceInfo.SpecialInfo.stXoFIfInfo, typeof(MV_XoF_INTERFACE_INFO));
+                    MV_XoF_INTERFACE_INFO xofInfo = (MV_XoF_INTERFACE_INFO)CAdditional.ByteToStruct(stInterfaceInfo.SpecialInfo.stXoFIfInfo, typeof(MV_XoF_INTERFACE_INFO));
 
                     strIF += "XofIF:" + xofInfo.chInterfaceID;
                 }
