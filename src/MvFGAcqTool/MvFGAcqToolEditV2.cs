@@ -583,7 +583,6 @@ namespace MvFGAcqTool
                 return;
             }
 
-            Subject.SetContinueMode(false);
             // close device
             Subject.CloseDevice();
             EnableControl();
